@@ -1,0 +1,15 @@
+namespace Last_Move.Components
+{
+    class BannerAd : BannerAdInterface
+    {
+        public void HideBanner()
+        {
+            
+        }
+
+        public void ShowBanner()
+        {
+            
+        }
+    }
+}
