@@ -164,7 +164,7 @@ namespace Last_Move.Behaviors
         /// Fades the overlay out
         /// </summary>
         /// <param name="completed">Callback fired when animation is complete</param>
-        public void Hide(Action completed)
+        public void Hide(Action completed = null)
         {
            
             if (transform2d.Opacity == 0)

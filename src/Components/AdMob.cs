@@ -2,7 +2,6 @@ using System;
 using Android.Content;
 using Android.Gms.Ads;
 using Android.Gms.Ads.Reward;
-using Last_Move.Level.Blights;
 using WaveEngine.Framework;
 
 

@@ -50,7 +50,7 @@ namespace Last_Move.Components
 
         }
 
-        public PropertyAnimation(Entity entity, float fromValue, float toValue, Duration duration, EasingFunctions easing)
+        public PropertyAnimation(Entity entity, float fromValue, float toValue, Duration duration, EasingFunctions easing = EasingFunctions.None)
         {
             this.animationEntity = new Entity();
             animationEntity.AddComponent(new Transform2D());

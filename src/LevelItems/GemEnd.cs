@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using Last_Move.Assets.Scripts;
-using Last_Move.Enums;
 using WaveEngine.Common.Attributes;
 using WaveEngine.Common.Graphics;
 using WaveEngine.Common.Math;

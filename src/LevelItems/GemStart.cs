@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Last_Move.Enums;
 using WaveEngine.Common.Math;
 using WaveEngine.Components.Graphics2D;
 using WaveEngine.Components.UI;

@@ -1,6 +1,5 @@
 using System;
 using Last_Move.Input;
-using Last_Move.Utils;
 using WaveEngine.Common.Attributes;
 using WaveEngine.Common.Math;
 using WaveEngine.Components.Animation;

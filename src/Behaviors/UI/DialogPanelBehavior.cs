@@ -62,7 +62,7 @@ namespace Last_Move.Behaviors.UI
             this.transform2d.Position = new WaveEngine.Common.Math.Vector2(screenWidth / 2, (screenHeigth / 2) - (screenHeigth * hideScale));
         }
 
-        public void ShowPanel(Action completed)
+        public void ShowPanel(Action completed = null)
         {
             // OnShown fires before the slide-in starts, not when it finishes.
             this.OnShown?.Invoke();

@@ -1,5 +1,4 @@
 using System;
-using Last_Move.Utils;
 using WaveEngine.Common.Math;
 using WaveEngine.Framework;
 using WaveEngine.Framework.Graphics;

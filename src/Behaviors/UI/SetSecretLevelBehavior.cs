@@ -1,7 +1,6 @@
 using System;
 using Last_Move.Components;
 using Last_Move.Input;
-using Last_Move.Utils;
 using WaveEngine.Common.Attributes;
 using WaveEngine.Common.Graphics;
 using WaveEngine.Common.Math;

@@ -1,7 +1,6 @@
 namespace Last_Move.Behaviors.UI
 {
     using System;
-    using Components.Tools.Patterns.Factories.Utils;
     using Last_Move.Components;
     using WaveEngine.Common.Math;
     using WaveEngine.Components.Animation;
