@@ -14,7 +14,7 @@ namespace Last_Move
 
     /// <summary>
     /// Entry point: loads game content, builds the shared state and scene table, prepares purchases
-    /// and opens the menu.
+    /// and opens the splash, which hands over to the menu.
     /// </summary>
     public class Game : WaveEngine.Framework.Game
     {
@@ -53,9 +53,9 @@ namespace Last_Move
                 MusicHelpers.ResumeMusic();
             }
 
-            var initialScreenContext = new ScreenContext(this.scenes["MenuScene"]);
-            // The menu scene instance from the table is reused, so its state carries over between
-            // visits.
+            // The splash initializes the menu and level-selection scenes from the table, then hands
+            // over to the menu.
+            var initialScreenContext = new ScreenContext(new SplashScene());
             WaveServices.ScreenContextManager.To(initialScreenContext, true);
         }
 

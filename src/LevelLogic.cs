@@ -481,7 +481,7 @@ namespace Last_Move
             // in the continuation, after the save has run.
             WaveBackgroundTask.Run(() =>
             {
-                ((Game)Game.Current).GameState.LevelsScores.AddLevelScore(LevelsInfo.info[LevelId].id,LevelPackIndex, this.movesCount);
+                ((Game)Game.Current).GameState.LevelsScores.AddLevelScore(LevelsInfo.packs[LevelPackIndex].levels[LevelId].id,LevelPackIndex, this.movesCount);
                 ((Game)Game.Current).GameState.SaveLevelsScores();
             }).ContinueWith(t => {
                 (((Game)Game.Current).scenes["LevelSelectionScene"] as LevelSelectionScene).UpdateGemsOnLevelSelection(LevelId, LevelPackIndex);

@@ -44,8 +44,8 @@ namespace Device
         public bool IsFinished => this.Activity.IsFinishing;
 
         /// <summary>
-        /// Creates the activity marked MainLauncher, then OnCreate (the adapter then calls
-        /// Initialize), OnResume and window focus.
+        /// Creates the activity marked MainLauncher, then OnCreate, OnResume (after which the adapter
+        /// calls Initialize) and window focus.
         /// </summary>
         public void Launch()
         {

@@ -255,18 +255,21 @@ namespace Android.App
         }
 
         /// <summary>
-        /// What Android does to start the activity: OnCreate, then OnPostCreate.
+        /// What Android does to create the activity.
         /// </summary>
         public void PerformCreate(Bundle savedInstanceState)
         {
             this.OnCreate(savedInstanceState);
-            this.OnPostCreate(savedInstanceState);
         }
 
+        /// <summary>
+        /// What Android does to bring the activity to the front: OnResume, then OnPostResume.
+        /// </summary>
         public void PerformResume()
         {
             this.IsResumed = true;
             this.OnResume();
+            this.OnPostResume();
         }
 
         public void PerformPause()
@@ -279,7 +282,7 @@ namespace Android.App
         {
         }
 
-        protected virtual void OnPostCreate(Bundle savedInstanceState)
+        protected virtual void OnPostResume()
         {
         }
 

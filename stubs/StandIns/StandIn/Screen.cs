@@ -63,7 +63,7 @@ namespace StandIn
             {
                 var screen = new RectangleF(0, 0, Host.ScreenWidth, Host.ScreenHeight);
                 return lastFrame
-                    .Where(d => d.Opacity > 0 && d.Bounds.Intersects(screen))
+                    .Where(d => d.Opacity > 0 && (d.Bounds.Width > 0 || d.Bounds.Height > 0) && d.Bounds.Intersects(screen))
                     .OrderBy(d => d.Order)
                     .ToList();
             }

@@ -1,6 +1,6 @@
 // Stand-in for WaveEngine 2.x: WaveEngine.Adapter, the engine's Android activity base. It sets the
-// content view from LayoutId, calls Initialize once the activity is created, and the device's frames
-// call Update and Draw.
+// content view from LayoutId, calls Initialize once the activity is created and running (after its
+// first OnResume, as the engine's surface would), and the device's frames call Update and Draw.
 namespace WaveEngine.Adapter
 {
     using System;
@@ -10,6 +10,8 @@ namespace WaveEngine.Adapter
 
     public abstract class Application : Activity, IApplication
     {
+        private bool isInitialized;
+
         public bool FullScreen { get; set; }
 
         public int LayoutId { get; set; }
@@ -26,10 +28,14 @@ namespace WaveEngine.Adapter
             this.SetContentView(this.LayoutId);
         }
 
-        protected override void OnPostCreate(Bundle savedInstanceState)
+        protected override void OnPostResume()
         {
-            base.OnPostCreate(savedInstanceState);
-            this.Initialize();
+            base.OnPostResume();
+            if (!this.isInitialized)
+            {
+                this.isInitialized = true;
+                this.Initialize();
+            }
         }
     }
 }

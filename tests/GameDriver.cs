@@ -1,0 +1,95 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Device;
+using StandIn;
+using WaveEngine.Framework;
+using WaveEngine.Framework.Services;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Last_Move.Tests
+{
+    /// <summary>
+    /// Starts the game through its launcher activity the way the device does, on a 1080 x 1920 phone
+    /// and a data folder of its own, and waits for the main menu. Frames run at once, a sixtieth of a
+    /// second of game time each.
+    /// </summary>
+    sealed class GameDriver : IDisposable
+    {
+        private readonly List<string> events = new List<string>();
+
+        public GameDriver(string dataFolder = null)
+        {
+            this.DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "last-move-tests", Guid.NewGuid().ToString("N"));
+            this.Phone = new Phone(1080, 1920, this.DataFolder, false);
+            StandIn.Events.Reported += this.OnReported;
+            this.Phone.Launch();
+            this.WaitFor<Scenes.MenuScene>();
+        }
+
+        public Phone Phone { get; }
+
+        public string DataFolder { get; }
+
+        public Game Game => (Game)WaveEngine.Framework.Game.Current;
+
+        public Scene Scene => WaveServices.ScreenContextManager.CurrentContext?.Scenes[0];
+
+        public List<string> Events
+        {
+            get
+            {
+                lock (this.events)
+                {
+                    return this.events.ToList();
+                }
+            }
+        }
+
+        public void WaitFor<T>()
+            where T : Scene
+        {
+            Assert.True(this.Phone.WaitUntil(() => this.Scene is T, 10000), "the game did not reach " + typeof(T).Name);
+        }
+
+        public void ClearEvents()
+        {
+            lock (this.events)
+            {
+                this.events.Clear();
+            }
+        }
+
+        /// <summary>
+        /// What the last frame drew, whose path, frame or text ends with the given text.
+        /// </summary>
+        public Drawn Find(string what)
+        {
+            return Screen.Listing.FirstOrDefault(d => d.What.EndsWith(what));
+        }
+
+        public void TapOn(string what)
+        {
+            var drawn = this.Find(what);
+            Assert.True(drawn != null, what + " is not on the screen");
+            this.Phone.Tap(drawn.Center.X, drawn.Center.Y);
+        }
+
+        public void Dispose()
+        {
+            StandIn.Events.Reported -= this.OnReported;
+            Plugin.InAppBilling.InAppBillingImplementation.CompletesPurchases = false;
+        }
+
+        private void OnReported(string line)
+        {
+            lock (this.events)
+            {
+                this.events.Add(line);
+            }
+        }
+    }
+}
