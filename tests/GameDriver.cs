@@ -17,11 +17,16 @@ namespace Last_Move.Tests
     /// and a data folder of its own, and waits for the main menu. Frames run at once, a sixtieth of a
     /// second of game time each.
     /// </summary>
-    sealed class GameDriver : IDisposable
+    public sealed class GameDriver : IDisposable
     {
         private readonly List<string> events = new List<string>();
 
-        public GameDriver(string dataFolder = null)
+        public GameDriver()
+            : this(null)
+        {
+        }
+
+        internal GameDriver(string dataFolder)
         {
             this.DataFolder = dataFolder ?? Path.Combine(Path.GetTempPath(), "last-move-tests", Guid.NewGuid().ToString("N"));
             this.Phone = new Phone(1080, 1920, this.DataFolder, false);
