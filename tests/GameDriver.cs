@@ -83,6 +83,25 @@ namespace Last_Move.Tests
             this.Phone.Tap(drawn.Center.X, drawn.Center.Y);
         }
 
+        /// <summary>
+        /// Opens a level the way a level tile does, through the loading scene.
+        /// </summary>
+        internal Scenes.LevelScene OpenLevel(int pack, int index)
+        {
+            Helpers.ScenesHelpers.SwitchScene(new Scenes.LevelLoadingScene { ActiveLevelId = index, ActiveLevelPackIndex = pack }, 500, false);
+            this.WaitFor<Scenes.LevelScene>();
+            this.Phone.Wait(500);
+            return (Scenes.LevelScene)this.Scene;
+        }
+
+        /// <summary>
+        /// The first entity of the current scene with that name.
+        /// </summary>
+        public Entity Entity(string name)
+        {
+            return this.Scene.AllEntities().First(e => e.Name == name);
+        }
+
         public void Dispose()
         {
             StandIn.Events.Reported -= this.OnReported;

@@ -19,6 +19,25 @@ namespace Last_Move.Tests
         }
 
         [Fact]
+        public void AGemSlideIsMovingUntilItsAnimationEndsOneCellFurther()
+        {
+            var board = BoardScene.Open(this.driver, "2,2:{g.s.0.1},-;-,{g.e.0}");
+            var gem = board.Items[0].Entity.FindComponent<GemBehavior>();
+            var transform = board.Items[0].Entity.FindComponent<WaveEngine.Framework.Graphics.Transform2D>();
+            float start = transform.LocalX;
+
+            Assert.True(gem.Move(Right));
+            Assert.False(gem.Move(Down));
+            this.driver.Phone.Wait(100);
+            Assert.True(gem.IsMoving);
+            Assert.InRange(transform.LocalX, start + 1, start + 149);
+
+            this.driver.Phone.Wait(200);
+            Assert.False(gem.IsMoving);
+            Assert.Equal(start + 150, transform.LocalX);
+        }
+
+        [Fact]
         public void WallsAndBoardEdgesBlockAMove()
         {
             var board = BoardScene.Open(this.driver, "2,3:{g.s.0.1},x,-;-,-,{g.e.0}");
