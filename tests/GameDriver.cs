@@ -76,11 +76,25 @@ namespace Last_Move.Tests
             return Screen.Listing.FirstOrDefault(d => d.What.EndsWith(what));
         }
 
+        /// <summary>
+        /// Everything on the screen whose path, frame or text ends with the given text, top to bottom
+        /// and left to right.
+        /// </summary>
+        public List<Drawn> FindAll(string what)
+        {
+            return Screen.Listing.Where(d => d.What.EndsWith(what)).OrderBy(d => d.Bounds.Y).ThenBy(d => d.Bounds.X).ToList();
+        }
+
+        public void TapOn(Drawn drawn)
+        {
+            this.Phone.Tap(drawn.Center.X, drawn.Center.Y);
+        }
+
         public void TapOn(string what)
         {
             var drawn = this.Find(what);
             Assert.True(drawn != null, what + " is not on the screen");
-            this.Phone.Tap(drawn.Center.X, drawn.Center.Y);
+            this.TapOn(drawn);
         }
 
         /// <summary>

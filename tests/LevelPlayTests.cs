@@ -1,3 +1,5 @@
+using System.Linq;
+using Last_Move.Levels;
 using Xunit;
 
 namespace Last_Move.Tests
@@ -24,8 +26,43 @@ namespace Last_Move.Tests
 
                 driver.Phone.Wait(2000);
                 Assert.InRange(endMenu.Y, 950, 970);
-                Assert.NotNull(driver.Find("EndMenuButtons.spritesheet:NextIdle"));
                 Assert.NotNull(driver.Find("text \"4\""));
+                driver.Phone.Wait(2000);
+                Assert.NotNull(driver.Find("EndMenu/rightGemPart.png"));
+                Assert.NotNull(driver.Find("EndMenu/fullGem.png"));
+
+                driver.TapOn("EndMenuButtons.spritesheet:NextIdle");
+                driver.WaitFor<Scenes.LevelScene>();
+                Assert.Equal(1, driver.Entity("LevelLogic").FindComponent<LevelLogic>().LevelId);
+            }
+        }
+
+        [Fact]
+        public void OverTheMoveLimitTheEndMenuShowsOneGemAndItsButtonsRestartAndLeave()
+        {
+            using (var driver = new GameDriver())
+            {
+                driver.OpenLevel(0, 0);
+                driver.Phone.Wait(1000);
+                driver.TapOn("StoreScreen/Buttons.spritesheet:CloseButton");
+                driver.Phone.Wait(700);
+                foreach (var key in new[] { "Down", "Up", "Right", "Right", "Down", "Down" })
+                {
+                    driver.Phone.Key(key);
+                    driver.Phone.Wait(300);
+                }
+
+                driver.Phone.Wait(4000);
+                Assert.NotNull(driver.Find("text \"6\""));
+                Assert.NotNull(driver.Find("EndMenu/leftGemPart.png"));
+                Assert.Null(driver.Find("EndMenu/rightGemPart.png"));
+                Assert.Null(driver.Find("EndMenu/fullGem.png"));
+                Assert.Equal(6, driver.Game.GameState.LevelsScores.GetLevelScore(1, 0));
+
+                driver.TapOn("EndMenuButtons.spritesheet:RestartIdle");
+                driver.WaitFor<Scenes.LevelScene>();
+                Assert.Equal(0, driver.Entity("LevelLogic").FindComponent<LevelLogic>().LevelId);
+                Assert.Equal(2, driver.Game.GameState.Statistics.LevelRestarted);
             }
         }
 
@@ -49,6 +86,154 @@ namespace Last_Move.Tests
                 driver.Phone.Key("Up");
                 Assert.Same(gem1, logic.Level.ActionItems[0, 2]);
                 Assert.Same(gem0, logic.currentlyActiveItem.Item);
+            }
+        }
+
+        [Fact]
+        public void TheZoomButtonAndTheFAndJKeysZoomOnTheCurrentGemAndBack()
+        {
+            using (var driver = new GameDriver())
+            {
+                driver.OpenLevel(0, 3);
+                var zoom = driver.Entity("LevelPanel").FindComponent<Behaviors.ZoomComponent>();
+                var gem = driver.Entity("LevelLogic").FindComponent<LevelLogic>().currentlyActiveItem.Entity.FindComponent<WaveEngine.Framework.Graphics.Transform2D>();
+
+                driver.TapOn("ZoomButton.spritesheet:Active");
+                driver.Phone.Wait(700);
+                Assert.True(zoom.zoomActivated);
+                Assert.InRange(gem.Position.X, 530, 550);
+                Assert.InRange(gem.Position.Y, 950, 970);
+
+                driver.TapOn("ZoomButton.spritesheet:Active");
+                driver.Phone.Wait(700);
+                Assert.False(zoom.zoomActivated);
+
+                driver.Phone.Key("F");
+                driver.Phone.Wait(700);
+                Assert.True(zoom.zoomActivated);
+                driver.Phone.Key("J");
+                driver.Phone.Wait(700);
+                Assert.False(zoom.zoomActivated);
+            }
+        }
+
+        [Fact]
+        public void TheLinkButtonAndTheSKeyShowTheConnectionsOfTheTriggers()
+        {
+            using (var driver = new GameDriver())
+            {
+                // Pack 2, level 4: two pressure plates and a switch.
+                driver.OpenLevel(1, 3);
+                Assert.DoesNotContain(StandIn.Screen.Listing, d => d.What.StartsWith("line "));
+
+                driver.TapOn("ZoomButton.spritesheet:Link");
+                Assert.Equal(2 + 2 + 4, StandIn.Screen.Listing.Count(d => d.What.StartsWith("line ")));
+
+                driver.Phone.Key("S");
+                Assert.Equal(2 * 8, StandIn.Screen.Listing.Count(d => d.What.StartsWith("line ")));
+            }
+        }
+
+        [Fact]
+        public void ALevelWithATutorialShowsItOverTheBoardUntilItsCloseButton()
+        {
+            using (var driver = new GameDriver())
+            {
+                driver.OpenLevel(0, 1);
+                var logic = driver.Entity("LevelLogic");
+                driver.Phone.Wait(1000);
+                Assert.NotNull(driver.Find("Tutorials/CrackScreen.png"));
+                Assert.NotNull(driver.Find("Tutorials/Crack.spritesheet:Active"));
+                Assert.False(logic.IsActive);
+
+                driver.TapOn("StoreScreen/Buttons.spritesheet:CloseButton");
+                Assert.True(logic.IsActive);
+                driver.Phone.Wait(1000);
+                Assert.Null(driver.Find("Tutorials/CrackScreen.png"));
+                Assert.Equal(0, driver.Entity("Overlay").FindComponent<WaveEngine.Framework.Graphics.Transform2D>().Opacity);
+            }
+        }
+
+        [Fact]
+        public void ThePauseMenuResumesRestartsAndGoesBackToTheLevelSelection()
+        {
+            using (var driver = new GameDriver())
+            {
+                var level = driver.OpenLevel(0, 3);
+                driver.TapOn("UI/MenuButton.spritesheet:Idle");
+                driver.Phone.Wait(1000);
+                Assert.False(driver.Entity("LevelLogic").IsActive);
+                driver.TapOn("PauseMenuButtons.spritesheet:ResumeIdle");
+                driver.Phone.Wait(1000);
+                Assert.True(driver.Entity("LevelLogic").IsActive);
+                Assert.Null(driver.Find("PauseMenuButtons.spritesheet:ResumeIdle"));
+
+                driver.TapOn("UI/MenuButton.spritesheet:Idle");
+                driver.Phone.Wait(1000);
+                driver.TapOn("PauseMenuButtons.spritesheet:RestartIdle");
+                driver.WaitFor<Scenes.LevelScene>();
+                Assert.NotSame(level, driver.Scene);
+                Assert.Equal(2, driver.Game.GameState.Statistics.LevelRestarted);
+                Assert.Equal(3, driver.Entity("LevelLogic").FindComponent<LevelLogic>().LevelId);
+
+                driver.Phone.Wait(500);
+                driver.TapOn("UI/MenuButton.spritesheet:Idle");
+                driver.Phone.Wait(1000);
+                driver.TapOn("PauseMenuButtons.spritesheet:MenuIdle");
+                Assert.IsType<Scenes.LevelSelectionScene>(driver.Scene);
+            }
+        }
+
+        [Fact]
+        public void RestartsServeAnInterstitialAtFiveAndTenAndARewardedVideoFromFifteenThatResetsTheCount()
+        {
+            using (var driver = new GameDriver())
+            {
+                driver.OpenLevel(0, 3);
+                for (int restarts = 2; restarts <= 15; restarts++)
+                {
+                    driver.ClearEvents();
+                    driver.TapOn("EndMenuButtons.spritesheet:RestartIdle");
+                    driver.WaitFor<Scenes.LevelScene>();
+                    driver.Phone.Wait(100);
+                    var ads = driver.Events.Where(e => e.StartsWith("[ad]")).ToList();
+                    if (restarts == 5 || restarts == 10)
+                    {
+                        Assert.Equal(new[] { "[ad] interstitial shown" }, ads);
+                    }
+                    else if (restarts == 15)
+                    {
+                        Assert.Equal(new[] { "[ad] rewarded video shown, reward given" }, ads);
+                    }
+                    else
+                    {
+                        Assert.Empty(ads);
+                    }
+                }
+
+                Assert.Equal(1, driver.Game.GameState.Statistics.LevelRestarted);
+            }
+        }
+
+        [Fact]
+        public void FinishingTheLastLevelOfPack2SavesItsScoreUnderThatLevel()
+        {
+            using (var driver = new GameDriver())
+            {
+                var level = LevelsInfo.packs[1].levels[LevelsInfo.packs[1].levels.Length - 1];
+                driver.OpenLevel(1, LevelsInfo.packs[1].levels.Length - 1);
+                var logic = driver.Entity("LevelLogic").FindComponent<LevelLogic>();
+
+                driver.Phone.Key("Right");
+                driver.Phone.Wait(300);
+                // Every gem's end is brought under its start, so that move finishes the level.
+                logic.Level.Gems.ForEach(gem =>
+                {
+                    gem.End.X = gem.Start.X;
+                    gem.End.Y = gem.Start.Y;
+                });
+
+                Assert.True(driver.Phone.WaitUntil(() => driver.Game.GameState.LevelsScores.GetLevelScore(level.id, 1) == 1, 5000));
             }
         }
     }

@@ -24,5 +24,29 @@ namespace Last_Move.Tests
                 Assert.IsType<MenuScene>(driver.Scene);
             }
         }
+
+        [Fact]
+        public void LeavingPausesTheMusicReturningResumesItUnlessTheOptionIsOffAndBackFinishes()
+        {
+            using (var driver = new GameDriver())
+            {
+                driver.ClearEvents();
+                driver.Phone.Pause();
+                Assert.Equal(new[] { "[music] paused" }, driver.Events);
+
+                driver.Phone.Resume();
+                Assert.Equal(new[] { "[music] paused", "[music] resumed" }, driver.Events);
+                Assert.True(WaveEngine.Framework.Services.WaveServices.MusicPlayer.IsPlaying);
+
+                driver.Game.GameState.Options.IsMusic = false;
+                driver.Phone.Pause();
+                driver.Phone.Resume();
+                Assert.False(WaveEngine.Framework.Services.WaveServices.MusicPlayer.IsPlaying);
+
+                driver.Phone.Back();
+                Assert.True(driver.Phone.IsFinished);
+                Assert.Contains("[activity] finished", driver.Events);
+            }
+        }
     }
 }
