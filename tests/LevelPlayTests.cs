@@ -57,7 +57,7 @@ namespace Last_Move.Tests
                 Assert.NotNull(driver.Find("EndMenu/leftGemPart.png"));
                 Assert.Null(driver.Find("EndMenu/rightGemPart.png"));
                 Assert.Null(driver.Find("EndMenu/fullGem.png"));
-                Assert.Equal(6, driver.Game.GameState.LevelsScores.GetLevelScore(1, 0));
+                Assert.True(driver.Phone.WaitUntil(() => driver.Game.GameState.LevelsScores.GetLevelScore(1, 0) == 6, 5000));
 
                 driver.TapOn("EndMenuButtons.spritesheet:RestartIdle");
                 driver.WaitFor<Scenes.LevelScene>();
@@ -216,12 +216,13 @@ namespace Last_Move.Tests
         }
 
         [Fact]
-        public void FinishingTheLastLevelOfPack2SavesItsScoreUnderThatLevel()
+        public void FinishingTheLastLevelOfPackIndex2SavesItsScoreUnderThatLevel()
         {
             using (var driver = new GameDriver())
             {
-                var level = LevelsInfo.packs[1].levels[LevelsInfo.packs[1].levels.Length - 1];
-                driver.OpenLevel(1, LevelsInfo.packs[1].levels.Length - 1);
+                // Its 25th level (index 24) is past the 24 entries of the flat LevelsInfo.info list.
+                var level = LevelsInfo.packs[2].levels[24];
+                driver.OpenLevel(2, 24);
                 var logic = driver.Entity("LevelLogic").FindComponent<LevelLogic>();
 
                 driver.Phone.Key("Right");
@@ -233,7 +234,7 @@ namespace Last_Move.Tests
                     gem.End.Y = gem.Start.Y;
                 });
 
-                Assert.True(driver.Phone.WaitUntil(() => driver.Game.GameState.LevelsScores.GetLevelScore(level.id, 1) == 1, 5000));
+                Assert.True(driver.Phone.WaitUntil(() => driver.Game.GameState.LevelsScores.GetLevelScore(level.id, 2) == 1, 5000));
             }
         }
     }

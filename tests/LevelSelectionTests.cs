@@ -124,19 +124,20 @@ namespace Last_Move.Tests
                 driver.Phone.Wait(100);
                 Assert.Null(driver.Find("LevelSelectionScreen/Chain.png"));
 
-                // Pack 2's 25 levels: 14 perfect (2 points each) and 11 completed (1 point), 39 of
-                // the 40 points that open pack 3.
+                // Pack 2's 21 levels: 18 perfect (2 points each) and 3 completed (1 point), 39 of
+                // the 40 points that pack 3 asks for.
                 var pack2 = LevelsInfo.packs[1].levels;
+                Assert.Equal(40, LevelsInfo.packs[2].scoreNeededToUnlockNextPack);
                 for (int i = 0; i < pack2.Length; i++)
                 {
-                    scores.AddLevelScore(pack2[i].id, 1, pack2[i].maxMovesForGem + (i < 14 ? 0 : 1));
+                    scores.AddLevelScore(pack2[i].id, 1, pack2[i].maxMovesForGem + (i < 18 ? 0 : 1));
                 }
 
                 driver.TapOn("PackRibbons.spritesheet:3");
                 driver.Phone.Wait(100);
                 Assert.NotNull(driver.Find("LevelSelectionScreen/Pack3Text.png"));
 
-                scores.AddLevelScore(pack2[14].id, 1, pack2[14].maxMovesForGem);
+                scores.AddLevelScore(pack2[18].id, 1, pack2[18].maxMovesForGem);
                 driver.TapOn("PackRibbons.spritesheet:2");
                 driver.TapOn("PackRibbons.spritesheet:3");
                 driver.Phone.Wait(100);

@@ -775,12 +775,12 @@ namespace Last_Move.Scenes
 
             // A pack is shown when any one rule holds. Pack 0 is always open. Pack 1 opens once
             // every level of pack 0 but one is completed, so the secret level can be left out.
-            // Later packs open when the previous pack's gem total reaches that pack's
+            // Later packs open when the previous pack's gem total reaches this pack's
             // scoreNeededToUnlockNextPack. Packs 1 and 2 also open when "pack2" or "pack3" is
             // bought. Nothing here lets a pack above 2 be bought.
             if (levelPack == 0 || //first pack is always unlocked
                 (levelPack == 1 && levelsCompleted(LevelPack - 1) >= LevelsInfo.packs[LevelPack - 1].levels.Length - 1) ||
-                (levelPack > 1 && calculateTotalPackScore(LevelPack - 1) >= LevelsInfo.packs[LevelPack - 1].scoreNeededToUnlockNextPack) ||
+                (levelPack > 1 && calculateTotalPackScore(LevelPack - 1) >= pack.scoreNeededToUnlockNextPack) ||
                 (LevelPack == 1 && ((Game)Game.Current).IAP.IsPurchased("pack2")) ||
                 (LevelPack == 2 && ((Game)Game.Current).IAP.IsPurchased("pack3"))
                 )
