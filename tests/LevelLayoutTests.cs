@@ -41,5 +41,46 @@ namespace Last_Move.Tests
             Assert.All(lever.LevelItems, item => Assert.False(((Teleport)item).IsActive));
             Assert.Equal(3, level.Triggers.Count);
         }
+
+        [Fact]
+        public void EveryTokenKindResolvesAndAGemPairsWhicheverEndComesFirst()
+        {
+            var level = LevelsHelpers.ResolveLevel("2,7:x,sl,bou,egs,{c.2},{t.3},-;{g.e.1},{g.s.1.2},{p.0 3.1},{sw.3.0},{dw.3},{t.3},{zz.1}");
+
+            Assert.IsType<Wall>(level.LevelItems[0, 0]);
+            Assert.IsType<Slime>(level.LevelItems[1, 0]);
+            Assert.IsType<Boulder>(level.ActionItems[2, 0]);
+            Assert.Null(level.LevelItems[2, 0]);
+            Assert.IsType<EndGemSwapper>(level.LevelItems[3, 0]);
+            Assert.Equal(2, ((Crack)level.LevelItems[4, 0]).Steps);
+            Assert.Null(level.LevelItems[6, 0]);
+            Assert.Null(level.LevelItems[6, 1]);
+
+            var gem = Assert.Single(level.Gems);
+            Assert.Same(level.LevelItems[0, 1], gem.End);
+            Assert.Same(level.ActionItems[1, 1], gem.Start);
+            Assert.Equal(2, gem.Start.Color);
+
+            var teleport = (Teleport)level.LevelItems[5, 0];
+            var wall = (DisappearingWall)level.LevelItems[4, 1];
+            var plate = (PressurePlate)level.LevelItems[2, 1];
+            var lever = (Switch)level.LevelItems[3, 1];
+            Assert.Same(level.LevelItems[5, 1], teleport.Pair);
+            Assert.Equal(new[] { 0, 3 }, plate.Ids);
+            Assert.True(plate.Active);
+            Assert.Equal(new LevelItem[] { teleport, wall }, plate.LevelItems);
+            Assert.False(lever.Active);
+            Assert.Equal(new LevelItem[] { teleport, wall }, lever.LevelItems);
+            Assert.False(teleport.IsActive || teleport.Pair.IsActive);
+        }
+
+        [Fact]
+        public void ALayoutWithAMissingRowOrABadNumberThrows()
+        {
+            Assert.ThrowsAny<System.IndexOutOfRangeException>(() => LevelsHelpers.ResolveLevel("2,2:x,x"));
+            Assert.ThrowsAny<System.IndexOutOfRangeException>(() => LevelsHelpers.ResolveLevel("2,2:x,x;x"));
+            Assert.ThrowsAny<System.FormatException>(() => LevelsHelpers.ResolveLevel("2,a:x,x;x,x"));
+            Assert.ThrowsAny<System.FormatException>(() => LevelsHelpers.ResolveLevel("1,2:{c.x},-"));
+        }
     }
 }

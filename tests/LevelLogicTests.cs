@@ -68,7 +68,7 @@ namespace Last_Move.Tests
         }
 
         [Fact]
-        public void ATeleportMovesAGemToItsPartnerOnceItsSwitchActivatesIt()
+        public void ATeleportMovesAGemToItsPartnerOnceActivatedAndOnlyWhenThePartnerIsFree()
         {
             var board = BoardScene.Open(this.driver, "2,4:{g.s.0.1},{t.0},-,{t.0};{sw.0.0},-,-,{g.e.0}");
             var teleport = (Teleport)board.Level.LevelItems[1, 0];
@@ -87,6 +87,13 @@ namespace Last_Move.Tests
             Assert.Same(board.Gem(0), board.Level.ActionItems[3, 0]);
             Assert.Null(board.Level.ActionItems[1, 0]);
             Assert.False(board.Items[0].Entity.FindComponent<GemBehavior>().IsMoving);
+
+            // A gem that reaches a teleport whose partner is taken stays on it.
+            board = BoardScene.Open(this.driver, "2,5:{g.s.0.1},{t.0},-,{t.0},{g.e.0};-,{g.s.1.1},-,-,{g.e.1}");
+            this.Move(board, Right, Up);
+            Assert.Equal((3, 0), Position(board.Gem(0)));
+            Assert.Equal((1, 0), Position(board.Gem(1)));
+            Assert.Same(board.Gem(1), board.Level.ActionItems[1, 0]);
         }
 
         [Fact]
