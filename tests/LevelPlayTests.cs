@@ -76,6 +76,10 @@ namespace Last_Move.Tests
                 var logic = driver.Entity("LevelLogic").FindComponent<LevelLogic>();
                 var gem0 = logic.ActiveLevelItems[0].Item;
                 var gem1 = logic.ActiveLevelItems[1].Item;
+                var counter = driver.Entity("TotalScoreTextBlock").FindComponent<Components.AlphaTextBlockRenderer>();
+                Assert.Equal(16, driver.FindAll("Level/floor.png").Count);
+                Assert.Equal(4, driver.FindAll("Level/Wall.spritesheet:0").Count + driver.FindAll("Level/Wall.spritesheet:1").Count);
+                Assert.Equal("0/11", counter.Text);
 
                 driver.Phone.Swipe(540, 800, 540, 1000);
                 Assert.Same(gem0, logic.Level.ActionItems[3, 1]);
@@ -86,6 +90,7 @@ namespace Last_Move.Tests
                 driver.Phone.Key("Up");
                 Assert.Same(gem1, logic.Level.ActionItems[0, 2]);
                 Assert.Same(gem0, logic.currentlyActiveItem.Item);
+                Assert.Equal("2/11", counter.Text);
             }
         }
 
