@@ -39,11 +39,11 @@ namespace WaveEngine.Framework.UI
 
         public Transform2D Transform2D => this.transform2D ?? this.Owner?.FindComponent<Transform2D>();
 
-        internal RectangleF FinalSize { get; private set; }
-
+        /// <summary>
+        /// Nothing lays controls out here: the size a control is given is not kept.
+        /// </summary>
         public virtual void Arrange(RectangleF finalSize)
         {
-            this.FinalSize = finalSize;
         }
     }
 }
