@@ -45,19 +45,12 @@ namespace StandIn
         }
 
         /// <summary>
-        /// Asset paths are relative to the application's folder, where the game's output puts Content/.
-        /// </summary>
-        public static string AssetPath(string path)
-        {
-            return Path.Combine(AppContext.BaseDirectory, path);
-        }
-
-        /// <summary>
-        /// The full path of an asset that must exist; a missing one throws, naming it.
+        /// The full path of an asset that must exist; a missing one throws, naming it. Asset paths are
+        /// relative to the application's folder, where the game's output puts Content/.
         /// </summary>
         public static string RequireAsset(string path)
         {
-            var fullPath = AssetPath(path ?? string.Empty);
+            var fullPath = Path.Combine(AppContext.BaseDirectory, path ?? string.Empty);
             if (string.IsNullOrEmpty(path) || !File.Exists(fullPath))
             {
                 throw new FileNotFoundException("Asset not found: '" + path + "'", path);

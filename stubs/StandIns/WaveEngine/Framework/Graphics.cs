@@ -238,11 +238,8 @@ namespace WaveEngine.Framework.Graphics
 
         protected Drawable2D(string name, int layerId)
         {
-            this.Name = name;
             this.layer = RenderLayer.ForId(layerId);
         }
-
-        internal string Name { get; }
 
         public abstract void Draw(TimeSpan gameTime);
 
