@@ -32,6 +32,7 @@ namespace Last_Move.Tests
                 Assert.NotNull(driver.Find("EndMenu/fullGem.png"));
 
                 driver.TapOn("EndMenuButtons.spritesheet:NextIdle");
+                driver.WaitFor<Scenes.LevelLoadingScene>();
                 driver.WaitFor<Scenes.LevelScene>();
                 Assert.Equal(1, driver.Entity("LevelLogic").FindComponent<LevelLogic>().LevelId);
             }
@@ -60,6 +61,7 @@ namespace Last_Move.Tests
                 Assert.True(driver.Phone.WaitUntil(() => driver.Game.GameState.LevelsScores.GetLevelScore(1, 0) == 6, 5000));
 
                 driver.TapOn("EndMenuButtons.spritesheet:RestartIdle");
+                driver.WaitFor<Scenes.LevelLoadingScene>();
                 driver.WaitFor<Scenes.LevelScene>();
                 Assert.Equal(0, driver.Entity("LevelLogic").FindComponent<LevelLogic>().LevelId);
                 Assert.Equal(2, driver.Game.GameState.Statistics.LevelRestarted);
@@ -165,17 +167,21 @@ namespace Last_Move.Tests
             using (var driver = new GameDriver())
             {
                 var level = driver.OpenLevel(0, 3);
+                var gem = driver.Entity("LevelLogic").FindComponent<LevelLogic>().currentlyActiveItem.Entity.FindComponent<WaveEngine.Framework.Graphics.Transform2D>();
+                var start = gem.Position;
                 driver.TapOn("UI/MenuButton.spritesheet:Idle");
                 driver.Phone.Wait(1000);
                 Assert.False(driver.Entity("LevelLogic").IsActive);
                 driver.TapOn("PauseMenuButtons.spritesheet:ResumeIdle");
                 driver.Phone.Wait(1000);
                 Assert.True(driver.Entity("LevelLogic").IsActive);
+                Assert.Equal(start, gem.Position);
                 Assert.Null(driver.Find("PauseMenuButtons.spritesheet:ResumeIdle"));
 
                 driver.TapOn("UI/MenuButton.spritesheet:Idle");
                 driver.Phone.Wait(1000);
                 driver.TapOn("PauseMenuButtons.spritesheet:RestartIdle");
+                driver.WaitFor<Scenes.LevelLoadingScene>();
                 driver.WaitFor<Scenes.LevelScene>();
                 Assert.NotSame(level, driver.Scene);
                 Assert.Equal(2, driver.Game.GameState.Statistics.LevelRestarted);
@@ -185,7 +191,7 @@ namespace Last_Move.Tests
                 driver.TapOn("UI/MenuButton.spritesheet:Idle");
                 driver.Phone.Wait(1000);
                 driver.TapOn("PauseMenuButtons.spritesheet:MenuIdle");
-                Assert.IsType<Scenes.LevelSelectionScene>(driver.Scene);
+                driver.WaitFor<Scenes.LevelSelectionScene>();
             }
         }
 
@@ -199,6 +205,7 @@ namespace Last_Move.Tests
                 {
                     driver.ClearEvents();
                     driver.TapOn("EndMenuButtons.spritesheet:RestartIdle");
+                    driver.WaitFor<Scenes.LevelLoadingScene>();
                     driver.WaitFor<Scenes.LevelScene>();
                     driver.Phone.Wait(100);
                     var ads = driver.Events.Where(e => e.StartsWith("[ad]")).ToList();

@@ -49,10 +49,11 @@ namespace Last_Move.Tests
                 driver.ClearEvents();
                 driver.TapOn(tiles[1]);
                 Assert.Contains("[sound] Content/Assets/Sounds/Effects/Chain.wav", driver.Events);
+                driver.Phone.Wait(100);
                 Assert.IsType<LevelSelectionScene>(driver.Scene);
 
                 driver.TapOn(tiles[0]);
-                Assert.IsType<LevelLoadingScene>(driver.Scene);
+                driver.WaitFor<LevelLoadingScene>();
                 driver.WaitFor<LevelScene>();
                 Assert.Equal(0, driver.Entity("LevelLogic").FindComponent<LevelLogic>().LevelId);
             }

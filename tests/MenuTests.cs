@@ -31,14 +31,14 @@ namespace Last_Move.Tests
             {
                 driver.Phone.Wait(3000);
                 driver.TapOn("MainMenuButtons.spritesheet:PlayIdle");
-                Assert.IsType<LevelSelectionScene>(driver.Scene);
+                driver.WaitFor<LevelSelectionScene>();
 
                 driver.Phone.Wait(500);
                 Assert.NotNull(driver.Find("LevelItem.spritesheet:Idle"));
                 Assert.NotNull(driver.Find("PackRibbons.spritesheet:1Active"));
 
                 driver.TapOn("BackButton.spritesheet:Idle");
-                Assert.IsType<MenuScene>(driver.Scene);
+                driver.WaitFor<MenuScene>();
             }
         }
 
@@ -113,6 +113,9 @@ namespace Last_Move.Tests
                 Assert.Null(driver.Find("StoreScreen/pack21.png"));
                 Assert.Equal(0, driver.Entity("Overlay").FindComponent<WaveEngine.Framework.Graphics.Transform2D>().Opacity);
                 Assert.True(driver.Entity("playButton").FindComponent<Behaviors.UI.ButtonBehavior>().Enabled);
+
+                driver.TapOn("MainMenuButtons.spritesheet:PlayIdle");
+                driver.WaitFor<LevelSelectionScene>();
             }
         }
 

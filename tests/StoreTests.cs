@@ -28,6 +28,7 @@ namespace Last_Move.Tests
                     driver.TapOn("OutOfEnergyScreen/Buttons.spritesheet:WatchVideoButton");
 
                     Assert.Contains("[ad] rewarded video shown, reward given", driver.Events);
+                    Assert.Equal("0/16", driver.Entity("TotalScoreTextBlock").FindComponent<Components.AlphaTextBlockRenderer>().Text);
                     Assert.Equal(1, counter.Opacity);
                     Assert.Equal(0, tip.Opacity);
                 }

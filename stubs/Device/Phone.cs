@@ -203,7 +203,8 @@ namespace Device
         }
 
         /// <summary>
-        /// Runs the frames of the queued input, and one more in which it is gone.
+        /// Runs the frames of the queued input, one more in which it is gone, and the next, in which the
+        /// engine raises a touch's release.
         /// </summary>
         private void RunInput()
         {
@@ -212,6 +213,7 @@ namespace Device
                 this.Frame();
             }
 
+            this.Frame();
             this.Frame();
         }
     }

@@ -17,13 +17,17 @@ namespace WaveEngine.Components.Gestures
     }
 
     /// <summary>
-    /// A pressed touch goes to the front-most effectively active entity of the current scene that has
-    /// TouchGestures and whose screen rectangle holds the point; its release goes to the same entity,
-    /// wherever it is.
+    /// A pressed touch goes to the front-most effectively active and effectively visible entity of the
+    /// current scene that has TouchGestures and whose screen rectangle holds the point. Its release goes
+    /// to the same entity, wherever the touch ended, on the frame after the first frame in which the
+    /// touch is no longer on the panel: the engine turns the press into a tap on that empty frame and
+    /// raises the release on the next, so every behavior has seen the touch end before it.
     /// </summary>
     public class TouchGestures : Component
     {
-        private static readonly Dictionary<int, TouchGestures> Held = new Dictionary<int, TouchGestures>();
+        private static readonly Dictionary<int, (TouchGestures Target, GestureEventArgs Args)> Held = new Dictionary<int, (TouchGestures, GestureEventArgs)>();
+
+        private static readonly List<(TouchGestures Target, GestureEventArgs Args)> Lifted = new List<(TouchGestures, GestureEventArgs)>();
 
         public event EventHandler<GestureEventArgs> TouchPressed;
 
@@ -31,16 +35,29 @@ namespace WaveEngine.Components.Gestures
 
         internal static void Dispatch(Scene[] scenes)
         {
-            var touches = WaveServices.Input.TouchPanelState;
-            for (int i = 0; i < touches.Count; i++)
+            var lifted = Lifted.ToList();
+            Lifted.Clear();
+            foreach (var (target, args) in lifted)
             {
-                var touch = touches[i];
+                target.TouchReleased?.Invoke(target, args);
+            }
+
+            var touches = WaveServices.Input.TouchPanelState;
+            var onPanel = Enumerable.Range(0, touches.Count).Select(i => touches[i]).ToList();
+            foreach (var id in Held.Keys.Where(id => onPanel.All(t => t.Id != id)).ToList())
+            {
+                Lifted.Add(Held[id]);
+                Held.Remove(id);
+            }
+
+            foreach (var touch in onPanel)
+            {
                 var args = new GestureEventArgs { GestureSample = new GestureSample { Position = touch.Position } };
                 if (touch.State == TouchLocationState.Pressed)
                 {
                     var target = scenes
                         .SelectMany(s => s.AllEntities())
-                        .Where(e => e.IsEffectivelyActive)
+                        .Where(e => e.IsEffectivelyActive && e.IsEffectivelyVisible)
                         .Select(e => e.FindComponent<TouchGestures>())
                         .Where(g => g != null && g.IsInitialized && g.Owner.FindComponent<Transform2D>()?.ScreenRectangle.Contains(touch.Position) == true)
                         .Select((g, index) => (Gestures: g, Index: index))
@@ -51,14 +68,13 @@ namespace WaveEngine.Components.Gestures
                     Held.Remove(touch.Id);
                     if (target != null)
                     {
-                        Held[touch.Id] = target;
+                        Held[touch.Id] = (target, args);
                         target.TouchPressed?.Invoke(target, args);
                     }
                 }
-                else if (touch.State == TouchLocationState.Released && Held.TryGetValue(touch.Id, out var held))
+                else if (Held.TryGetValue(touch.Id, out var held))
                 {
-                    Held.Remove(touch.Id);
-                    held.TouchReleased?.Invoke(held, args);
+                    Held[touch.Id] = (held.Target, args);
                 }
             }
         }
