@@ -33,6 +33,29 @@ namespace Last_Move.Tests
                 driver.Phone.Wait(100);
                 Assert.NotNull(driver.Find("LevelSelectionScreen/Pack3Text.png"));
 
+                // Open, the third pack's 24 tiles fill two pages; its secret level makes no third.
+                var scores = driver.Game.GameState.LevelsScores;
+                for (int pack = 0; pack < 2; pack++)
+                {
+                    foreach (var level in LevelsInfo.packs[pack].levels)
+                    {
+                        scores.AddLevelScore(level.id, pack, level.maxMovesForGem);
+                    }
+                }
+
+                driver.TapOn("PackRibbons.spritesheet:2");
+                driver.TapOn("PackRibbons.spritesheet:3");
+                driver.TapOn("Arrow.spritesheet:Active");
+                driver.Phone.Wait(100);
+                var selection = (LevelSelectionScene)driver.Scene;
+                Assert.Equal(12, selection.LevelOffset);
+                var right = driver.FindAll("Arrow.spritesheet:Disabled").Single();
+                Assert.True(right.Bounds.X > 540);
+                driver.TapOn(right);
+                driver.Phone.Wait(100);
+                Assert.Equal(12, selection.LevelOffset);
+                Assert.Equal(12, driver.FindAll("LevelItem.spritesheet:Idle").Count);
+
                 driver.TapOn("PackRibbons.spritesheet:1");
                 driver.Phone.Wait(100);
                 Assert.Equal(12, driver.FindAll("LevelItem.spritesheet:Idle").Count);

@@ -174,7 +174,7 @@ namespace Last_Move.Behaviors.UI
                 {
                     // Right stays active while levels lie past the current page; with 24 levels,
                     // offset 0 is active and offset 12 is disabled.
-                    if (this.LevelSelectionScene.LevelOffset + 12 < LevelsInfo.packs[this.LevelSelectionScene.LevelPack].levels.Length)
+                    if (this.LevelSelectionScene.LevelOffset + 12 < LevelsInfo.packs[this.LevelSelectionScene.LevelPack].levels.Length - 1)
                     {
                         this.animation2D.CurrentAnimation = "Active";
                     }
