@@ -81,7 +81,16 @@ namespace Last_Move.Tests
             Assert.True(teleport.IsActive && teleport.Pair.IsActive);
             Assert.True(((Switch)board.Level.LevelItems[0, 1]).Active);
 
+            // A move that a handler starts when the teleport ends holds the gem until it ends too.
+            bool followed = false;
+            board.Items[0].Entity.FindComponent<GemBehavior>().MoveCompleted = (gem, transform) =>
+            {
+                gem.MoveCompleted = null;
+                followed = gem.Move(Down);
+            };
             this.Move(board, Right);
+            Assert.True(this.driver.Phone.WaitUntil(() => followed, 3000));
+            Assert.True(board.Items[0].Entity.FindComponent<GemBehavior>().IsMoving);
             this.driver.Phone.Wait(1200);
             Assert.Equal((3, 0), Position(board.Gem(0)));
             Assert.Same(board.Gem(0), board.Level.ActionItems[3, 0]);
@@ -106,11 +115,27 @@ namespace Last_Move.Tests
             Assert.True(wall.Active);
             Assert.Equal((1, 1), Position(board.Gem(1)));
 
+            // A door slide started during another is the one that completes.
+            var door = wall.Entity.FindComponent<DisappearingWallBehavior>().LeftDoorBehavior;
+            bool opened = false;
+            door.Activate();
+            this.driver.Phone.Wait(100);
+            door.Activate(() => opened = true);
+            this.driver.Phone.Wait(300);
+            Assert.True(opened);
+
             this.Move(board, Right);
             Assert.True(wall.Active);
 
             this.Move(board, Right, Left, Up, Left);
             Assert.False(wall.Active);
+
+            bool closed = false;
+            door.Deactivate();
+            this.driver.Phone.Wait(100);
+            door.Deactivate(() => closed = true);
+            this.driver.Phone.Wait(300);
+            Assert.True(closed);
 
             this.Move(board, Down, Down, Left);
             Assert.Equal((2, 1), Position(board.Gem(1)));
@@ -159,6 +184,11 @@ namespace Last_Move.Tests
             Assert.Equal((2, 0), (end1.X, end1.Y));
             Assert.Same(end1, board.Level.LevelItems[2, 0]);
             Assert.Same(end0, board.Level.LevelItems[3, 1]);
+
+            // It keeps turning after its first 20-second turn.
+            var spinner = ((EndGemSwapper)board.Level.LevelItems[1, 0]).Entity.FindChild("child").FindComponent<WaveEngine.Framework.Graphics.Transform2D>();
+            this.driver.Phone.Wait(25000);
+            Assert.InRange(spinner.Rotation, 0.1f, 6f);
         }
 
         [Fact]

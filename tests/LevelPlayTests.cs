@@ -101,7 +101,8 @@ namespace Last_Move.Tests
         {
             using (var driver = new GameDriver())
             {
-                driver.OpenLevel(0, 3);
+                // Pack 1, level 14: eight columns, so the zoom also scales the board up.
+                driver.OpenLevel(0, 13);
                 var zoom = driver.Entity("LevelPanel").FindComponent<Behaviors.ZoomComponent>();
                 var gem = driver.Entity("LevelLogic").FindComponent<LevelLogic>().currentlyActiveItem.Entity.FindComponent<WaveEngine.Framework.Graphics.Transform2D>();
 
@@ -121,6 +122,16 @@ namespace Last_Move.Tests
                 driver.Phone.Key("J");
                 driver.Phone.Wait(700);
                 Assert.False(zoom.zoomActivated);
+
+                // Zooming out while the zoom-in still runs scales back over its own time.
+                var panel = driver.Entity("LevelPanel").FindComponent<WaveEngine.Framework.Graphics.Transform2D>();
+                driver.TapOn("ZoomButton.spritesheet:Active");
+                driver.Phone.Wait(200);
+                driver.TapOn("ZoomButton.spritesheet:Active");
+                driver.Phone.Wait(350);
+                Assert.True(panel.XScale > 1.01f, "the zoom-out ended early at " + panel.XScale);
+                driver.Phone.Wait(300);
+                Assert.Equal(1, panel.XScale, 3);
             }
         }
 

@@ -166,6 +166,11 @@ namespace Last_Move.Tests
                 driver.TapOn("PackRibbons.spritesheet:3");
                 driver.Phone.Wait(100);
                 Assert.Null(driver.Find("LevelSelectionScreen/Chain.png"));
+
+                // A progress reset chains every tile again but the pack's first.
+                selection.ResetGems();
+                driver.Phone.Wait(100);
+                Assert.Equal(11, driver.FindAll("LevelItemLock.png").Count);
             }
         }
 

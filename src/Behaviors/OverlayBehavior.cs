@@ -146,9 +146,9 @@ namespace Last_Move.Behaviors
         /// <param name="opacity">Opacity to animate to, default 0.85</param>
         public void Show(Action completed, float opacity = 0.85f)
         {
-            // Skips the fade only when already at 0.85, regardless of the requested opacity; any
-            // other value restarts the fade from 0.
-            if(transform2d.Opacity == 0.85f)
+            // Skips the fade only when already at the requested opacity; any other value restarts
+            // the fade from 0.
+            if(transform2d.Opacity == opacity)
             {
                 completed?.Invoke();
                 return;

@@ -73,6 +73,12 @@ namespace Last_Move.Behaviors
                 // levelViewScale is reset only after newScale is computed.
                 var newScale = scale / LevelViewScale;
                 levelViewScale = 1;
+                // A running zoom is stopped before being replaced, so its completion does not
+                // drop this one.
+                if (zoomAnimation != null)
+                {
+                    zoomAnimation.Stop();
+                }
                 zoomAnimation = new PropertyAnimation(Owner, newScale, scale / LevelViewScale, TimeSpan.FromMilliseconds(570));
                 var scaledScreenWidthMiddle = this.screenWidth / 2;
                 // The zoomed-out camera target is the horizontal centre and 50 scaled units above
@@ -108,6 +114,10 @@ namespace Last_Move.Behaviors
                 float yPos = transform2d.Position.Y + screenHeight/2 - LevelLogic.currentlyActiveItem.Entity.FindComponent<Transform2D>().Position.Y;
                 transform2d.Scale = new Vector2(scale, scale);
                 AnimateCameraToGem(xPos, yPos);
+                if (zoomAnimation != null)
+                {
+                    zoomAnimation.Stop();
+                }
                 zoomAnimation = new PropertyAnimation(Owner, scale, scale / LevelViewScale, TimeSpan.FromMilliseconds(500));
                 zoomAnimation.Completed += (object e, EventArgs args) => { zoomAnimation = null; };
                 zoomAnimation.BeginAnimation();
@@ -188,7 +198,7 @@ namespace Last_Move.Behaviors
                     // We want to position the gem in the center of the screen. v_ic = v_io + t_io*s = v_co  -> s = (v_c - v_co)/t_io
                     this.X = transform2d.Position.X + screenWidth / 2 - LevelLogic.currentlyActiveItem.Entity.FindComponent<Transform2D>().Position.X;
                     this.Y = transform2d.Position.Y + screenHeight / 2 - LevelLogic.currentlyActiveItem.Entity.FindComponent<Transform2D>().Position.Y;
-                    transform2d.Scale = new Vector2(scale, scale);
+                    transform2d.Scale = new Vector2(scale / LevelViewScale, scale / LevelViewScale);
                 }
             }
 

@@ -113,6 +113,11 @@ namespace Last_Move.Components
         public void OnRewardedVideoAdClosed() // begins loading
         {
             AdMob.rewardHandle.LoadAd(AdMob.rewardedAd, new AdRequest.Builder().Build());
+
+            if (!AdMob.adRewarded)
+            {
+                cancelled?.Invoke();
+            }
         }
 
         public void OnRewardedVideoAdFailedToLoad(int errorCode)

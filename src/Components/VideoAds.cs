@@ -28,13 +28,15 @@ namespace Last_Move.Components
 
         public bool ServeAd(string name, Action ready = null, Action cancelled = null, Action completed = null)
         {
+            bool served = name == "rewardAd" ? AdMob.adRewardLoaded : name == "regularAd" && AdMob.adRegularLoaded;
+
             if(name == "rewardAd")
                 AdMob.ShowRewardAd(ready, cancelled, completed);
 
             if (name == "regularAd")
                 AdMob.ShowRegularAd(ready, cancelled, completed);
 
-            return true;
+            return served;
         }
     }
 }

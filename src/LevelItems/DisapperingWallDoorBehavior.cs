@@ -47,11 +47,12 @@ namespace Last_Move.LevelItems
             // Starts from the current Offset, so reversing midway continues smoothly instead of
             // snapping.
             animation = new Components.PropertyAnimation(this.Owner, Offset, 75, TimeSpan.FromMilliseconds(250), EasingFunctions.None);
+            var slide = animation;
             animation.Completed += (e, g) =>
             {
                 // Ignores completion if a newer animation replaced this one or the wall was
                 // deactivated in the meantime; completed is then never called.
-                if (animation != null && DisappearingWall.Active)
+                if (animation == slide && DisappearingWall.Active)
                 {
                     animation = null;
                     Offset = 75;
@@ -68,9 +69,10 @@ namespace Last_Move.LevelItems
         {
             animation = null;
             animation = new Components.PropertyAnimation(this.Owner, Offset, 0, TimeSpan.FromMilliseconds(250), EasingFunctions.None);
+            var slide = animation;
             animation.Completed += (e, g) =>
             {
-                if (animation != null && !DisappearingWall.Active)
+                if (animation == slide && !DisappearingWall.Active)
                 {
                     animation = null;
                     Offset = 0;

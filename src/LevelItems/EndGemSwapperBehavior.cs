@@ -41,11 +41,13 @@ namespace Last_Move.LevelItems
 
         /// <summary>
         /// Detaches before rebuilding so each finished turn starts exactly one new action and
-        /// handlers never pile up.
+        /// handlers never pile up. The child is set back to 0, where a full turn looks the same,
+        /// so the next action has a turn to make.
         /// </summary>
         private void Animation_Completed(IGameAction obj)
         {
             animation.Completed -= Animation_Completed;
+            this.Owner.FindChild("child").FindComponent<Transform2D>().Rotation = 0;
             CreateAnimation();
         }
 

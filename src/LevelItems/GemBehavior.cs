@@ -153,12 +153,12 @@ namespace Last_Move.LevelItems
 
                     ScaleUp(() =>
                     {
-                        // completed runs before isMoving is cleared and the scale animation
-                        // dropped. The callback passed from a slide already clears isMoving and
-                        // TeleportMove.
-                        completed();
+                        // isMoving is cleared and the scale animation dropped before completed
+                        // runs, so a move that completed starts is not undone here. The callback
+                        // passed from a slide clears isMoving and TeleportMove too.
                         isMoving = false;
                         this.teleportScaleAnimation = null;
+                        completed();
                     });
                 });
             };

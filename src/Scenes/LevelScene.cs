@@ -305,10 +305,10 @@ namespace Last_Move.Scenes
                     AnimationIdle = "Idle",
                     Action = () =>
                     {
-                        // tipUsed is per scene instance, so a restart (which builds a new scene)
-                        // allows the tip menu to open again. Fully transparent buttons still
-                        // receive taps, so this check is what keeps the menu closed.
-                        if (!tipUsed)
+                        // tipUsed is per scene instance and tipWatched outlives it, so neither
+                        // this scene nor a restart opens the tip menu again. Fully transparent
+                        // buttons still receive taps, so this check is what keeps the menu closed.
+                        if (!tipUsed && !activeLevel.tipWatched)
                         {
                             DisableBackground();
                             overlay.FindComponent<OverlayBehavior>().Show(() =>
@@ -819,6 +819,7 @@ namespace Last_Move.Scenes
                     // banner is not hidden on this path.
                     if (activeLevelId == LevelsInfo.packs[ActiveLevelPackIndex].levels.Length - 2)
                     {
+                        endMenuPanel.FindComponent<EndMenuPanelBehavior>().IsNavigatedFrom = true;
                         ScenesHelpers.SwitchScene(((Game)Game.Current).scenes["LevelSelectionScene"], 1000, true);
                         return;
                     }

@@ -651,11 +651,11 @@ namespace Last_Move.Scenes
                     var behavirour = levelItem.FindComponent<LevelSelectItemBehavior>();
                     var middleGemTransform = behavirour.MiddleGem.FindComponent<Transform2D>();
                     middleGemTransform.Opacity = 0.0f;
+                    behavirour.LeftGem.FindComponent<Transform2D>().Opacity = 0.0f;
 
-                    // Every tile except the very first of pack 0 is locked again and gets its
-                    // chain back. Only the perfect gem is cleared; the left gem's opacity is left
-                    // as it is.
-                    if (packsLevelItems[0][0] != levelItem)
+                    // Every tile except the first of each pack is locked again and gets its
+                    // chain back. Both the completion gem and the perfect gem are cleared.
+                    if (pack[0] != levelItem)
                     {
                         behavirour.IsLocked = true;
 

@@ -186,9 +186,11 @@ namespace Last_Move.Behaviors.UI
                         TimeSpan.FromMilliseconds(800),
                         () =>
                         {
-                            
-                            // This last step does not check IsNavigatedFrom, unlike the earlier
-                            // steps.
+                            if (IsNavigatedFrom)
+                            {
+                                return;
+                            }
+
                             this.water.FindComponent<WaterAnimationBehavior>().Animate();
                             this.shakeAnimationMethod(0, 10, 100);
                             

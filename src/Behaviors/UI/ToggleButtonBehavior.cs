@@ -71,7 +71,8 @@ namespace Last_Move.Behaviors.UI
 
         protected void Released(bool inside)
         {
-            // A release outside the button leaves IsActive unchanged and does not call Action.
+            // A release outside the button leaves IsActive unchanged and does not call Action; it
+            // only puts back the look of the unchanged state.
             if (inside)
             {
                 this.IsActive = !this.IsActive;
@@ -87,6 +88,10 @@ namespace Last_Move.Behaviors.UI
 
                 // Receives the new state after the toggle.
                 this.Action?.Invoke(this.IsActive);
+            }
+            else
+            {
+                this.animation2d.PlayAnimation(this.IsActive ? this.AnimationActive : this.AnimationIdle);
             }
         }
 

@@ -83,7 +83,7 @@ namespace Last_Move.Behaviors.UI.Level
 
         public void GrayOutCompletedGem(int index)
         {
-            activeGems[index].FindComponent<Sprite>().TintColor = new Color(50, 50, 50, 1);
+            activeGems[index].FindComponent<Sprite>().TintColor = new Color(50, 50, 50, 255);
         }
         public void createActivateAnimation(Entity entity, float endValue)
         {
