@@ -75,10 +75,7 @@ namespace Last_Move.Behaviors
                 levelViewScale = 1;
                 // A running zoom is stopped before being replaced, so its completion does not
                 // drop this one.
-                if (zoomAnimation != null)
-                {
-                    zoomAnimation.Stop();
-                }
+                zoomAnimation?.Stop();
                 zoomAnimation = new PropertyAnimation(Owner, newScale, scale / LevelViewScale, TimeSpan.FromMilliseconds(570));
                 var scaledScreenWidthMiddle = this.screenWidth / 2;
                 // The zoomed-out camera target is the horizontal centre and 50 scaled units above
@@ -114,10 +111,7 @@ namespace Last_Move.Behaviors
                 float yPos = transform2d.Position.Y + screenHeight/2 - LevelLogic.currentlyActiveItem.Entity.FindComponent<Transform2D>().Position.Y;
                 transform2d.Scale = new Vector2(scale, scale);
                 AnimateCameraToGem(xPos, yPos);
-                if (zoomAnimation != null)
-                {
-                    zoomAnimation.Stop();
-                }
+                zoomAnimation?.Stop();
                 zoomAnimation = new PropertyAnimation(Owner, scale, scale / LevelViewScale, TimeSpan.FromMilliseconds(500));
                 zoomAnimation.Completed += (object e, EventArgs args) => { zoomAnimation = null; };
                 zoomAnimation.BeginAnimation();
